@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Padenie : MonoBehaviour
+{
+	private bool b = false;
+
+	void Start()
+	{
+	
+	}
+	
+	void Update()
+	{
+	}
+
+	void OnCollisionEnter(Collision col)
+	{
+		// The crash sound plays only once, with pitch rising with impact speed.
+		if(!b)
+		{
+			audio.pitch = rigidbody.velocity.magnitude / 5 + 1.59f;
+			audio.Play();
+			b = true;
+		}
+	}
+}
