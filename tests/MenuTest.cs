@@ -4,14 +4,54 @@ using Xunit;
 public class MenuTest : GameTest
 {
 	[Fact]
-	public void OnFreshProgressLevelOneOpensAndLevelTwoIsLocked()
+	public void LockedLevelsOpenNothingUntilSavedAndPagesWrap()
 	{
-		Do("frames 1", Level2, "frames 1");
+		Do("frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl1", GUI.drawn);
+		Assert.Contains("Button (490, 180, 120, 120) textureLock", GUI.drawn);
+		Do(Level2, "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.NotNull(player.Find("Menu"));
 
+		MenuGUI menu = player.Find("Menu").GetComponent<MenuGUI>();
+		menu.setLockLevels(2, 1);
+		menu.setLockLevels(10, 1);
 		Do(Level1, "frames 1");
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.NotNull(player.Find("Moto"));
+		Do(Menu, "frames 2");
+		Assert.Contains("Button (490, 180, 120, 120) lvl2", GUI.drawn);
+
+		Do("click 860 400", "frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl10", GUI.drawn);
+		Do("click 860 400", "frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl1", GUI.drawn);
+		Do("click 260 400", "frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl10", GUI.drawn);
+		Do("click 260 400", "frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl1", GUI.drawn);
+
+		Do(Level2, "frames 1");
+		Assert.Equal(2, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void QualityPickerWrapsAndIsKeptWhenLeavingTheMenu()
+	{
+		string label = "Button (640, 80, 320, 60) ";
+		Do("frames 1");
+		Assert.Contains(label + "Simple", GUI.drawn);
+		Do("click 1020 110", "frames 1");
+		Assert.Contains(label + "Good", GUI.drawn);
+		Do("click 1020 110", "frames 1");
+		Assert.Contains(label + "Fastest", GUI.drawn);
+		Do("click 570 110", "frames 1");
+		Assert.Contains(label + "Good", GUI.drawn);
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
+
+		Do(Level1, "frames 1");
+		Assert.Equal(3, PlayerPrefs.GetInt("Quality", -1));
+		Assert.Equal(3, QualitySettings.GetQualityLevel());
+		Do(Menu, "frames 2");
+		Assert.Contains(label + "Good", GUI.drawn);
 	}
 }
