@@ -25,6 +25,7 @@ public class Player
 	// A fresh run: no saved progress, the phone's default quality, no input, and the menu.
 	public Player()
 	{
+		Application.isPlaying = true;
 		PlayerPrefs.DeleteAll();
 		QualitySettings.SetQualityLevel(2);
 		Input.axes.Clear();

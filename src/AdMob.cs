@@ -38,6 +38,7 @@ public class AdMob : MonoBehaviour {
 	
 	public void newRequest(){
 		
+		interstitial.Destroy();
 		interstitial = new GoogleMobileAds.Api.InterstitialAd("YOUR_AD_UNIT_ID");
 		interstitial.LoadAd(new GoogleMobileAds.Api.AdRequest.Builder().Build());
 		

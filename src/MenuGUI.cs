@@ -78,6 +78,8 @@ public class MenuGUI : MonoBehaviour {
 			 _lock[j] = getLockLevels(j+1);
 		}
 		
+		// Only in play: in the editor this would overwrite the textures saved with the scene.
+		if(Application.isPlaying){
 		if(_lock[0] == 0) lvl1 = textureLock;
 		if(_lock[1] == 0) lvl2 = textureLock;
 		if(_lock[2] == 0) lvl3 = textureLock;
@@ -105,6 +107,7 @@ public class MenuGUI : MonoBehaviour {
 		if(_lock[24] == 0) lvl25 = textureLock;
 		if(_lock[25] == 0) lvl26 = textureLock;
 		if(_lock[26] == 0) lvl27 = textureLock;
+		}
 		
 		
 		// Both sides come from the screen height, so buttons are square. A 720 px screen with
@@ -154,14 +157,14 @@ public class MenuGUI : MonoBehaviour {
 		if( GUI.Button(new Rect(screenW/posX + (screenW/width)*0 -10 - screenW/width/2, screenH/posY + (screenW*1)/width + 10, buttonWidth/2, buttonHeight), pageLeft) )
 		{
 			page-=1;
-			// Page arrows wrap between 0 and 1 in both directions.
-			if(page < 0) page = 1;
+			// Page arrows wrap between 0 and 2 in both directions.
+			if(page < 0) page = 2;
 		}
 		
 		if( GUI.Button(new Rect(screenW/posX + (screenW/width)*2 + 30 + screenW/width, screenH/posY + (screenW*1)/width + 10, buttonWidth/2, buttonHeight), pageRight) )
 		{			
 			page+=1;
-			if(page > 1) page = 0;
+			if(page > 2) page = 0;
 		}	
 		
 		// i is the column and j the row. They are fields shared across buttons, so each page block

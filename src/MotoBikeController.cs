@@ -235,8 +235,8 @@ public class MotoBikeController : MonoBehaviour
 
 			WFmesh.transform.rotation = WheelF.transform.rotation * Quaternion.Euler(RotVal1, WheelF.steerAngle, 0 );
 			// rpm times 6 gives degrees per second (360 / 60); one revolution per minute adds 6
-			// degrees a second.
-			RotVal1 += WheelF.rpm * 6 * Time.deltaTime;
+			// degrees a second. Each update covers two physics steps.
+			RotVal1 += WheelF.rpm * 6 * Time.deltaTime * 2;
 
 			WheelHit hitGF = new WheelHit();
 			WheelF.GetGroundHit(out hitGF);
@@ -258,7 +258,7 @@ public class MotoBikeController : MonoBehaviour
 			}
 			WRmesh.transform.rotation = WheelR.transform.rotation * Quaternion.Euler(RotVal2, WheelR.steerAngle, 0 );
 
-			RotVal2 += WheelR.rpm * 6 * Time.deltaTime;
+			RotVal2 += WheelR.rpm * 6 * Time.deltaTime * 2;
 
 			WheelHit hitGR = new WheelHit();
 			WheelR.GetGroundHit(out hitGR);
@@ -639,7 +639,7 @@ public class MotoBikeController : MonoBehaviour
 				buttonUp = 1;
 			}
 
-			if(rectLeft.Contains(vec) && Touches[i].phase != TouchPhase.Canceled)
+			if(rectLeft.Contains(vec) && Touches[i].phase != TouchPhase.Canceled && Touches[i].phase != TouchPhase.Ended)
 			{
 				if(Touches[i].phase == TouchPhase.Began)
 				{

@@ -96,12 +96,13 @@ public class OnCollisionRacer : MonoBehaviour
 			RForearm.transform.rotation = TRForearm.transform.rotation;
 			Head.transform.rotation = THead.transform.rotation;
 
-			// Feet and Pelvis-free parts are unlisted: LFoot and RFoot stay kinematic.
 			Pelvis.rigidbody.isKinematic = false;
 			LThigh.rigidbody.isKinematic = false;
 			LCalf.rigidbody.isKinematic = false;
+			LFoot.rigidbody.isKinematic = false;
 			RThigh.rigidbody.isKinematic = false;
 			RCalf.rigidbody.isKinematic = false;
+			RFoot.rigidbody.isKinematic = false;
 			Spine.rigidbody.isKinematic = false;
 			LArm.rigidbody.isKinematic = false;
 			LForearm.rigidbody.isKinematic = false;

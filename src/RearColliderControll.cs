@@ -30,11 +30,12 @@ public class RearColliderControll : MonoBehaviour
 
 	void OnCollisionExit(Collision collisionInfo) 
 	{
-		// A single exit clears the flag even if other contacts remain.
+		// A single exit clears the flag; a contact that remains sets it again on its next stay.
 		isGround = false;
 	}
 	
 	void OnCollisionStay(Collision collisionInfo) 
 	{
+		isGround = true;
 	}
 }

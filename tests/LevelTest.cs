@@ -44,10 +44,8 @@ public class LevelTest : GameTest
 		Do("collide Racer Ground");
 		Assert.Null(player.Find("Racer"));
 		Assert.True(MotoBikeController.Instance.isDead);
-		foreach(string bone in new[] { "Pelvis", "LThigh", "LCalf", "RThigh", "RCalf", "Spine", "LArm", "LForearm", "RArm", "RForearm", "Head" })
+		foreach(string bone in new[] { "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine", "LArm", "LForearm", "RArm", "RForearm", "Head" })
 			Assert.False(Body(bone).isKinematic);
-		Assert.True(Body("LFoot").isKinematic);
-		Assert.True(Body("RFoot").isKinematic);
 		AssertVector(new Vector3(0, 0, 10), Body("Pelvis").velocity);
 		Assert.Equal("TPelvis", player.Find("Camera").transform.parent.gameObject.name);
 

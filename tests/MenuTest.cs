@@ -16,6 +16,7 @@ public class MenuTest : GameTest
 		MenuGUI menu = player.Find("Menu").GetComponent<MenuGUI>();
 		menu.setLockLevels(2, 1);
 		menu.setLockLevels(10, 1);
+		menu.setLockLevels(19, 1);
 		Do(Level1, "frames 1");
 		Assert.Equal(1, Application.loadedLevel);
 		Do(Menu, "frames 2");
@@ -24,14 +25,22 @@ public class MenuTest : GameTest
 		Do("click 860 400", "frames 1");
 		Assert.Contains("Button (320, 180, 120, 120) lvl10", GUI.drawn);
 		Do("click 860 400", "frames 1");
+		Assert.Contains("Button (320, 180, 120, 120) lvl19", GUI.drawn);
+		Do("click 860 400", "frames 1");
 		Assert.Contains("Button (320, 180, 120, 120) lvl1", GUI.drawn);
 		Do("click 260 400", "frames 1");
-		Assert.Contains("Button (320, 180, 120, 120) lvl10", GUI.drawn);
-		Do("click 260 400", "frames 1");
-		Assert.Contains("Button (320, 180, 120, 120) lvl1", GUI.drawn);
+		Assert.Contains("Button (320, 180, 120, 120) lvl19", GUI.drawn);
+		Do(Level1, "frames 1");
+		Assert.Equal(19, Application.loadedLevel);
 
-		Do(Level2, "frames 1");
+		Do(Menu, "frames 2", Level2, "frames 1");
 		Assert.Equal(2, Application.loadedLevel);
+
+		// In the editor the locked levels keep the textures saved with the scene.
+		Application.isPlaying = false;
+		Do(Menu, "frames 1");
+		menu = player.Find("Menu").GetComponent<MenuGUI>();
+		Assert.Equal("lvl3", menu.lvl3.name);
 	}
 
 	[Fact]

@@ -9,6 +9,8 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 		public static int targetFrameRate;
+		// False in the editor, where ExecuteInEditMode scripts run too.
+		public static bool isPlaying;
 		// Asked for by LoadLevel, or -1; the start loads it at the end of the frame.
 		public static int levelToLoad = -1;
 

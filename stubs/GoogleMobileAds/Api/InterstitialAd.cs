@@ -27,5 +27,10 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine("interstitial shown");
 			loaded = false;
 		}
+
+		public void Destroy()
+		{
+			loaded = false;
+		}
 	}
 }
