@@ -43,8 +43,7 @@ public class MenuGUI : MonoBehaviour {
 			return 1;
 		}
 		// A missing key gives 0, so on a fresh install every level but the first shows as locked.
-		int lock1 = PlayerPrefs.GetInt("lvl"+index.ToString(), 0);
-		return lock1;
+		return PlayerPrefs.GetInt("lvl"+index.ToString(), 0);
 		
 	}
 	

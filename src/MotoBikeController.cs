@@ -140,7 +140,7 @@ public class MotoBikeController : MonoBehaviour
 		// Requires a child named "Driver" with an Animation component, or the animation calls in
 		// Update fail.
 		driver = transform.Find("Driver").gameObject;
-		this.rigidbody.centerOfMass = new Vector3(CoM.localPosition.x, CoM.localPosition.y, CoM.localPosition.z);
+		this.rigidbody.centerOfMass = CoM.localPosition;
 
 		this.rigidbody.interpolation = RigidbodyInterpolation.Interpolate;
 
@@ -238,13 +238,9 @@ public class MotoBikeController : MonoBehaviour
 			// degrees a second. Each update covers two physics steps.
 			RotVal1 += WheelF.rpm * 6 * Time.deltaTime * 2;
 
-			WheelHit hitGF = new WheelHit();
-			WheelF.GetGroundHit(out hitGF);
-
 			RaycastHit hitR = new RaycastHit();
 			
 			Vector3 wheelRPos = WheelR.transform.TransformPoint(WheelR.center);
-			Transform WRm = WRmesh.transform;
 			if(Physics.Raycast(wheelRPos, -WheelR.transform.up, out hitR, 
 			                   WheelR.suspensionDistance + WheelR.radius) ) {
 				
@@ -259,9 +255,6 @@ public class MotoBikeController : MonoBehaviour
 			WRmesh.transform.rotation = WheelR.transform.rotation * Quaternion.Euler(RotVal2, WheelR.steerAngle, 0 );
 
 			RotVal2 += WheelR.rpm * 6 * Time.deltaTime * 2;
-
-			WheelHit hitGR = new WheelHit();
-			WheelR.GetGroundHit(out hitGR);
 		}
 		render = !render;
 

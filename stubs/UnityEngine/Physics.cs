@@ -65,16 +65,6 @@ namespace UnityEngine
 		public float radius;
 		public float steerAngle;
 		public float rpm;
-
-		public bool GetGroundHit(out WheelHit hit)
-		{
-			hit = new WheelHit();
-			return isGrounded;
-		}
-	}
-
-	public struct WheelHit
-	{
 	}
 
 	public struct RaycastHit
