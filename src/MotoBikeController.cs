@@ -17,8 +17,8 @@ public class MotoBikeController : MonoBehaviour
 	public Transform WFmesh;
 	public Transform WRmesh;
 	public Transform Rsusp;
-	private float RotVal1;
-	private float RotVal2;
+	private float RotValF;
+	private float RotValR;
 	private float curTorque;
 	public WheelCollider WheelR2;
 	public WheelCollider WheelR3;
@@ -65,7 +65,7 @@ public class MotoBikeController : MonoBehaviour
 	private float screenW;
 	private float screenH;
 
-	private Vector3 v;
+	private Vector3 centerOfMass;
 
 	public float posXStop;
 	public float posYStop;
@@ -233,10 +233,10 @@ public class MotoBikeController : MonoBehaviour
 				WFmesh.transform.position = wheelFPos - (WheelF.transform.up * WheelF.suspensionDistance);
 			}
 
-			WFmesh.transform.rotation = WheelF.transform.rotation * Quaternion.Euler(RotVal1, WheelF.steerAngle, 0 );
+			WFmesh.transform.rotation = WheelF.transform.rotation * Quaternion.Euler(RotValF, WheelF.steerAngle, 0 );
 			// rpm times 6 gives degrees per second (360 / 60); one revolution per minute adds 6
 			// degrees a second. Each update covers two physics steps.
-			RotVal1 += WheelF.rpm * 6 * Time.deltaTime * 2;
+			RotValF += WheelF.rpm * 6 * Time.deltaTime * 2;
 
 			RaycastHit hitR = new RaycastHit();
 			
@@ -252,9 +252,9 @@ public class MotoBikeController : MonoBehaviour
 				WRmesh.transform.position = wheelRPos - (WheelR.transform.up * WheelR.suspensionDistance);
 				Rsusp.transform.position = wheelRPos - (WheelR.transform.up * WheelR.suspensionDistance);
 			}
-			WRmesh.transform.rotation = WheelR.transform.rotation * Quaternion.Euler(RotVal2, WheelR.steerAngle, 0 );
+			WRmesh.transform.rotation = WheelR.transform.rotation * Quaternion.Euler(RotValR, WheelR.steerAngle, 0 );
 
-			RotVal2 += WheelR.rpm * 6 * Time.deltaTime * 2;
+			RotValR += WheelR.rpm * 6 * Time.deltaTime * 2;
 		}
 		render = !render;
 
@@ -289,11 +289,11 @@ public class MotoBikeController : MonoBehaviour
 
 
 		//Кнопки поворотов
-		v = this.rigidbody.centerOfMass;
+		centerOfMass = this.rigidbody.centerOfMass;
 		if(ButtonRight > 0)
 		{
-			v.z = 0.6f;
-			v.y = 0.1f;
+			centerOfMass.z = 0.6f;
+			centerOfMass.y = 0.1f;
 			this.rigidbody.AddTorque(-Vector3.left*(rotationTorque/3), ForceMode.Acceleration);
 			this.rigidbody.AddForce(Vector3.forward*40, ForceMode.Impulse);
 
@@ -319,8 +319,8 @@ public class MotoBikeController : MonoBehaviour
 			
 			// The lean-back centre of mass moves further along z as speed rises; at CurSpeed 30 it
 			// gains 0.3.
-			v.z = (smeshNazad ) + CurSpeed * 0.01f;
-			v.y = smeshVverh;
+			centerOfMass.z = (smeshNazad ) + CurSpeed * 0.01f;
+			centerOfMass.y = smeshVverh;
 
 
 			driver.animation["backAnimationNew"].time = driver.animation["backAnimationNew"].length;
@@ -332,8 +332,8 @@ public class MotoBikeController : MonoBehaviour
 		// With no lean, the centre of mass returns to a fixed neutral point.
 		if(ButtonLeft == 0 && ButtonRight == 0)
 		{
-			v.z = 0.24f;
-			v.y = 0.4f;
+			centerOfMass.z = 0.24f;
+			centerOfMass.y = 0.4f;
 		}
 			
 		if(Input.GetAxis("Back") > 0)
@@ -352,7 +352,7 @@ public class MotoBikeController : MonoBehaviour
 		}
 
 		
-		this.rigidbody.centerOfMass = v;
+		this.rigidbody.centerOfMass = centerOfMass;
 				
 
 		// colGround is reset here and counts grounded rear colliders only while Start is held.

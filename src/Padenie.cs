@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Padenie : MonoBehaviour
 {
-	private bool b = false;
+	private bool isPlayed = false;
 
 	void Start()
 	{
@@ -16,11 +16,11 @@ public class Padenie : MonoBehaviour
 	void OnCollisionEnter(Collision col)
 	{
 		// The crash sound plays only once, with pitch rising with impact speed.
-		if(!b)
+		if(!isPlayed)
 		{
 			audio.pitch = rigidbody.velocity.magnitude / 5 + 1.59f;
 			audio.Play();
-			b = true;
+			isPlayed = true;
 		}
 	}
 }
